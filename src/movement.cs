@@ -87,8 +87,8 @@ public class movement : MonoBehaviour
             rigidbody.velocity = new Vector2(-MovementSpeed, rigidbody.velocity.y);
             ChangeAnimation(player_run);
 
-            // Quaternion y is 0 facing right and -1 after a 180 turn, so this turns only once per
-            // change.
+            // Quaternion y is 0 facing right and about 1 after a 180 turn, so this turns only once
+            // per change.
             if (gameObject.transform.rotation.y == 0)
             {
                 gameObject.transform.Rotate(0, 180, 0);
@@ -99,7 +99,7 @@ public class movement : MonoBehaviour
             rigidbody.velocity = new Vector2(MovementSpeed, rigidbody.velocity.y);
             ChangeAnimation(player_run);
 
-            if (gameObject.transform.rotation.y == -1)
+            if (gameObject.transform.rotation.y != 0)
             {
                 gameObject.transform.Rotate(0, -180, 0);
             }

@@ -58,7 +58,7 @@ public class JobTests
         Assert.Equal(0, player.rotation.y);
         Play(2, KeyCode.A);
         Assert.Equal(-10, Velocity("player").x);
-        Assert.Equal(-1, player.rotation.y);
+        Assert.Equal(1, player.rotation.y);
         Play(2, KeyCode.D);
         Assert.Equal(0, player.rotation.y);
         Play(1);

@@ -45,8 +45,7 @@ namespace UnityEngine
             this.w = w;
         }
 
-        // Turns about z, then x, then y; each angle is first brought into [-180, 180), so a half
-        // turn about y gives y = -1.
+        // Turns about z, then x, then y; a half turn about y gives y = 1.
         public static Quaternion Euler(float x, float y, float z)
         {
             return Axis(0, 1, 0, y) * Axis(1, 0, 0, x) * Axis(0, 0, 1, z);
@@ -54,7 +53,7 @@ namespace UnityEngine
 
         static Quaternion Axis(float ax, float ay, float az, float degrees)
         {
-            double half = (((degrees + 180) % 360 + 360) % 360 - 180) * Math.PI / 360;
+            double half = degrees * Math.PI / 360;
             float s = (float)Math.Sin(half);
             return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
         }
