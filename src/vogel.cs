@@ -92,7 +92,7 @@ public class vogel : MonoBehaviour
         if (turnAround == false)
         {
             // Moves diagonally: left and down, then right and up after reversing.
-            rigid.velocity = new Vector2(-4 * speed, (-1 * speed));
+            rigid.velocity = new Vector2(-4 * speed, -speed);
         }
         else
         {
