@@ -39,7 +39,7 @@ public class JobTests
     static movement Player => Find("player").GetComponent<movement>();
 
     [Fact]
-    public void J1_PlayOnTheMenuLoadsTheLevel()
+    public void PlayOnTheMenuLoadsTheLevel()
     {
         SceneManager.Build(0);
         Component.FindObjectOfType<MainMenu>().PlayGame();
@@ -49,7 +49,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_RunningMovesAnimatesAndTurnsOncePerChange()
+    public void RunningMovesAnimatesAndTurnsOncePerChange()
     {
         Transform player = Find("player").transform;
         Play(1, KeyCode.D);
@@ -66,7 +66,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_SpaceJumpsFromTheGroundButNotInTheAir()
+    public void SpaceJumpsFromTheGroundButNotInTheAir()
     {
         Play(1, KeyCode.Space);
         Assert.Equal(new Vector2(0, 30), Velocity("player"));
@@ -76,7 +76,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_SneakingShrinksAndHalvesSpeedUntilReleased()
+    public void SneakingShrinksAndHalvesSpeedUntilReleased()
     {
         Play(2, KeyCode.S);
         Assert.Equal(new Vector3(0.9f, 0.5f, 1), Find("player").transform.localScale);
@@ -87,7 +87,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_ThePickupShowsTheWeaponAndAClickBeforeItDoesNothing()
+    public void ThePickupShowsTheWeaponAndAClickBeforeItDoesNothing()
     {
         Play(1, KeyCode.Mouse0);
         Assert.Equal(10, Player.MovementSpeed);
@@ -98,7 +98,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_ASwingLasts100FramesAndTheNextNeedsMoreThan200()
+    public void ASwingLasts100FramesAndTheNextNeedsMoreThan200()
     {
         Play(16, KeyCode.D);
         // The jump ends the run, so the player meets nothing while it swings up in the air.
@@ -124,7 +124,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_ASwingingWeaponRemovesAnEnemy()
+    public void ASwingingWeaponRemovesAnEnemy()
     {
         Play(46, KeyCode.D);
         Play(1, KeyCode.D, KeyCode.Mouse0);
@@ -134,7 +134,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_ARestingWeaponLeavesAnEnemy()
+    public void ARestingWeaponLeavesAnEnemy()
     {
         Play(66, KeyCode.D);
         Assert.True(Find("enemy").activeInHierarchy);
@@ -142,7 +142,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_AnyWeaponContactRemovesTheBall()
+    public void AnyWeaponContactRemovesTheBall()
     {
         Play(16, KeyCode.D);
         Play(40, KeyCode.A);
@@ -151,7 +151,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_GroundEnemiesPatrolAndReverseOnPlatformsAndEnemiesButNotTheGround()
+    public void GroundEnemiesPatrolAndReverseOnPlatformsAndEnemiesButNotTheGround()
     {
         Play(2);
         Assert.Equal(3, Velocity("enemy").x);
@@ -163,7 +163,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_AGroundEnemyReversesAfter1000Frames()
+    public void AGroundEnemyReversesAfter1000Frames()
     {
         // Clear of every platform and enemy, only the frame count turns it.
         Find("enemy").transform.localPosition = new Vector3(100, 50, 0);
@@ -174,7 +174,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_TheBirdFliesDownLeftAndBackUpRightFromAPlatform()
+    public void TheBirdFliesDownLeftAndBackUpRightFromAPlatform()
     {
         Play(1);
         Assert.Equal(new Vector2(-4, -1), Velocity("vogel"));
@@ -183,7 +183,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_TheBallFlipsOnThePlatformAndTheGround()
+    public void TheBallFlipsOnThePlatformAndTheGround()
     {
         Play(1);
         Assert.Equal(new Vector2(0, 6), Velocity("ball"));
@@ -194,7 +194,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_AnEnemyTouchingThePlayerSendsItToTheMenu()
+    public void AnEnemyTouchingThePlayerSendsItToTheMenu()
     {
         GameObject player = Find("player");
         Play(68, KeyCode.D);
